@@ -39,6 +39,7 @@ namespace FennoVik {
 	  	private tyView nView;
 		private string fName;
 		public tyView NView {get {return nView;}}
+		public string FileName {get {return fName;}}
 		public bool StatusBarVisible {set {}}
 		public GControl() {
 			InitializeComponent();		  

@@ -17,7 +17,7 @@ public class GFrame : GrfxElement
 	{
 		dwgItem.color1 = Color.Lavender;
 		dwgItem.color2 = Color.Wheat;
-		dwgItem.Style = DwgItem.enumDwgStyle.GradV;
+		dwgItem.DwgStyle = DwgItem.enumDwgStyle.GradV;
 	}
 #region CalcFrame
 	/// <summary>

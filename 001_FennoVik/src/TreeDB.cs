@@ -109,7 +109,7 @@ public bool Fill() {
     int[] NdIdx = new int[16];
     bool FirstTime=true;		
 		
-    string s =DBDoc.FileName;
+    string s =DBDoc.FileName ?? t.TableName+".trees";
     
     int k=s.LastIndexOf("\\");
     if(k>0)s=s.Remove(0,k+1);
