@@ -215,9 +215,12 @@ namespace FennoVik
 		#endregion
 
 		#region Drawing
+		/// <summary>
+		/// The grid shows only with a table: Mono's DataGrid throws when an empty one loses focus.
+		/// </summary>
 		public void UpdateCtrl()
 		{
-			DGrid.Visible = typeView == enumTypeView.viewBrowse;
+			DGrid.Visible = typeView == enumTypeView.viewBrowse && DGrid.DataSource != null;
 			if (typeView == enumTypeView.viewBrowse)
 			{
 				Rectangle r = ClientRectangle;
