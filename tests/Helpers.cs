@@ -102,15 +102,16 @@ namespace Tests
 		/// <summary>
 		/// The example database's own answer, to compare the tree's sums with.
 		/// </summary>
-		public static double Sum(string region, string product)
+		public static double Sum(string region, string product, string month = "%")
 		{
 			using (OdbcConnection c = new OdbcConnection("Driver=SQLite3;Database=" + Path.Combine(Example, "sales.db")))
 			{
 				c.Open();
 				OdbcCommand cmd = c.CreateCommand();
-				cmd.CommandText = "SELECT SUM(Amount) FROM Sales WHERE Region LIKE ? AND Product LIKE ?";
+				cmd.CommandText = "SELECT TOTAL(Amount) FROM Sales WHERE Region LIKE ? AND Product LIKE ? AND Month LIKE ?";
 				cmd.Parameters.AddWithValue("r", region ?? "%");
 				cmd.Parameters.AddWithValue("p", product ?? "%");
+				cmd.Parameters.AddWithValue("m", month);
 				return Convert.ToDouble(cmd.ExecuteScalar());
 			}
 		}
