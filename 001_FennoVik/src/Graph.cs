@@ -52,6 +52,7 @@ namespace FennoVik
 		private int serBase;
 		private Rectangle plot;
 		private bool printHooked;
+		private bool toPrinter;
 
 		public Graph()
 		{
@@ -292,13 +293,40 @@ namespace FennoVik
 				printHooked = true;
 			}
 			pv.printPreviewControl1.InvalidatePreview();
-			if (print) pv.printDocument1.Print();
+			if (!print) return;
+			// Mono's preview leaves its own controller on the document, which prints nothing.
+			pv.printDocument1.PrintController = new StandardPrintController();
+			toPrinter = true;
+			try {pv.printDocument1.Print();}
+			finally {toPrinter = false;}
 		}
 		private void doc_BeginPrint(object sender, PrintEventArgs e)
 		{
 			if (typeView == enumTypeView.viewBrowse) DGrid.dataGrid.IniPrint();
 		}
+		/// <summary>
+		/// On a printer's page libgdiplus clips away text drawn in a layout rectangle, so there the
+		/// page is drawn on a bitmap of twice its size, which goes to the printer.
+		/// </summary>
 		private void doc_PrintPage(object sender, PrintPageEventArgs e)
+		{
+			if (!toPrinter)
+			{
+				PrintPage(sender, e);
+				return;
+			}
+			using (Bitmap b = new Bitmap(e.PageBounds.Width * 2, e.PageBounds.Height * 2))
+			using (Graphics g = Graphics.FromImage(b))
+			{
+				g.Clear(Color.White);
+				g.ScaleTransform(2, 2);
+				PrintPageEventArgs p = new PrintPageEventArgs(g, e.MarginBounds, e.PageBounds, e.PageSettings);
+				PrintPage(sender, p);
+				e.HasMorePages = p.HasMorePages;
+				e.Graphics.DrawImage(b, e.PageBounds);
+			}
+		}
+		private void PrintPage(object sender, PrintPageEventArgs e)
 		{
 			if (typeView == enumTypeView.viewBrowse)
 			{
