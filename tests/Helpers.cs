@@ -23,6 +23,10 @@ namespace Tests
 		protected GControlGraph gcg;
 		protected Graph graph;
 		static Timer closer;
+		/// <summary>
+		/// The type names of the boxes CloseDialogs closed.
+		/// </summary>
+		public static System.Collections.ArrayList Closed = new System.Collections.ArrayList();
 
 		[SetUp]
 		public void GoToExample()
@@ -47,7 +51,7 @@ namespace Tests
 			closer.Interval = 50;
 			closer.Tick += delegate {
 				foreach (Form f in Application.OpenForms)
-					if (f.Modal) { f.Close(); break; }
+					if (f.Modal) { Closed.Add(f.GetType().Name); f.Close(); break; }
 			};
 			closer.Start();
 		}
