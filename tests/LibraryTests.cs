@@ -55,8 +55,8 @@ namespace Tests
 			t.Columns.Add("Amount", typeof(double));
 			t.Rows.Add("North", "Jan", 5.0);
 			t.Rows.Add("North", "Feb", 7.0);
-			t.Rows.Add("South", "Feb", 3.0);
-			t.Rows.Add("South", "Mar", 2.0);
+			t.Rows.Add("South", "Jan", 3.0);
+			t.Rows.Add("South", "Feb", 2.0);
 			return ds.GetXml();
 		}
 
@@ -69,8 +69,8 @@ namespace Tests
 			Assert.AreEqual(2, Root.Nodes[1].Nodes.Count);
 			Assert.AreEqual(17.0, ((double[])Root.Tag)[0]);
 			grc.OpenTable(SalesXml(), true);
-			Assert.AreEqual(new double[] {5, 10, 2}, (double[])Root.Tag);
-			Assert.AreEqual(new double[] {0, 3, 2}, (double[])Root.Nodes[1].Tag);
+			Assert.AreEqual(new double[] {9, 8}, (double[])Root.Tag);
+			Assert.AreEqual(new double[] {2, 3}, (double[])Root.Nodes[1].Tag);
 			Assert.AreEqual(0, Root.Nodes[1].Nodes.Count);
 		}
 

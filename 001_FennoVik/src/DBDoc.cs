@@ -340,10 +340,10 @@ namespace FennoVik
 			{
 				DTab.DefaultView.Sort=DTab.Columns[cnt].ColumnName;
 				ArrayList Fil = new ArrayList();
-				Fil.Add(DTab.Rows[0][cnt].ToString());
-				// Collects distinct pivot keys by comparing each row with the last key added,
-				// which finds every key only when rows arrive ordered by the pivot column.
-				foreach(DataRow r in DTab.Rows)
+				Fil.Add(DTab.DefaultView[0][cnt].ToString());
+				// Collects distinct pivot keys by comparing each row, read in pivot column order, with
+				// the last key added.
+				foreach(DataRowView r in DTab.DefaultView)
 					if (r[cnt].ToString()!=Fil[prev].ToString())
 					{
 						Fil.Add(r[cnt].ToString());
@@ -371,26 +371,25 @@ namespace FennoVik
 				ds.Tables[0].Rows.Add(ds.Tables[0].NewRow());
 				for(int j=0;j<idxdesc;j++)
 				{
-					ds.Tables[0].Rows[row][j]=DTab.Rows[0][j];
+					ds.Tables[0].Rows[row][j]=DTab.DefaultView[0][j];
 				}
 					
-				// A new output row starts whenever any descriptor differs from the current one, so
-				// input must already be grouped by descriptors; a differing row repeats the add
-				// for each differing column.
-				for (int i=0;i<DTab.Rows.Count;i++)
+				// Rows are read in descriptor order; a new output row starts whenever any descriptor
+				// differs from the current one.
+				for (int i=0;i<DTab.DefaultView.Count;i++)
 				{
 					for(int j=0;j<idxdesc;j++)
-					if (DTab.Rows[i][j].ToString() != ds.Tables[0].Rows[row][j].ToString())
+					if (DTab.DefaultView[i][j].ToString() != ds.Tables[0].Rows[row][j].ToString())
 					{
 						ds.Tables[0].Rows.Add(ds.Tables[0].NewRow());
 						row++;
 						for(int k=0;k<idxdesc;k++)
-							ds.Tables[0].Rows[row][k]=DTab.Rows[i][k];
+							ds.Tables[0].Rows[row][k]=DTab.DefaultView[i][k];
 					}
-					string col=DTab.Rows[i][idxdesc].ToString();
+					string col=DTab.DefaultView[i][idxdesc].ToString();
 					// Each value lands in the column named after its pivot key; unmatched columns
 					// keep the 0.0 default.
-					ds.Tables[0].Rows[row][col]=DTab.Rows[i][NFieldDesc+1];
+					ds.Tables[0].Rows[row][col]=DTab.DefaultView[i][NFieldDesc+1];
 				}
 				DTab = ds.Tables[0];
 				DTab.DefaultView.Sort=sort;
