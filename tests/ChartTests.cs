@@ -78,6 +78,36 @@ namespace Tests
 			Assert.AreEqual(4, graph.NVal);
 			Assert.AreEqual("Apr", graph.LabelVal(3));
 			Assert.AreEqual(Sum("North", null, "Apr"), graph.Val(0, 3), 1e-9);
+			// A pivot with a single key gives the node one value, labelled by that key.
+			DataTable t = new DataTable("jan");
+			t.Columns.Add("Region");
+			t.Columns.Add("Month");
+			t.Columns.Add("Amount", typeof(double));
+			t.Rows.Add("North", "Jan", 5.0);
+			t.Rows.Add("South", "Jan", 3.0);
+			gc.Import(t, true);
+			Select(Root.Nodes[1]);
+			Click("toolButtonBar");
+			Assert.AreEqual(1, graph.NVal);
+			Assert.AreEqual("Jan", graph.LabelVal(0));
+			Assert.AreEqual(3.0, graph.Val(0, 0));
+		}
+
+		[Test]
+		public void ChartTakesWholeNumbersAndEmptyCells()
+		{
+			Start("sales.trees");
+			Click("toolButtonBar");
+			DataTable t = new DataTable();
+			t.Columns.Add("Label");
+			t.Columns.Add("N", typeof(int));
+			t.Rows.Add("x", 3);
+			t.Rows.Add("y", DBNull.Value);
+			gcg.SetDS(t);
+			Assert.AreEqual(new double[] {3, 0}, new double[] {graph.Val(0, 0), graph.Val(0, 1)});
+			gcg.Swap = true;
+			gcg.SetDS(t);
+			Assert.AreEqual(new double[] {3, 0}, new double[] {graph.Val(0, 0), graph.Val(1, 0)});
 		}
 	}
 

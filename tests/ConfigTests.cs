@@ -47,6 +47,13 @@ namespace Tests
 			nStep.Text = "0";
 			Assert.AreEqual(1, graph.NStep);
 			Assert.AreEqual("1", nStep.Text);
+			// Boxes cleared with backspace: an empty count is below 1, an empty minimum or step is 0.
+			nStep.Text = "";
+			Assert.AreEqual(1, graph.NStep);
+			Get<TextBox>(bar, "txtVMin").Text = "";
+			Assert.AreEqual(0, graph.VMin);
+			Get<TextBox>(bar, "txtVStep").Text = "";
+			Assert.AreEqual(0, graph.VStep);
 			Get<TextBox>(bar, "txtVStep").Text = "300";
 			Assert.AreEqual(300, graph.VStep);
 			KeyPressEventArgs letter = new KeyPressEventArgs('a');
@@ -69,6 +76,11 @@ namespace Tests
 			Assert.AreEqual(System.Drawing.Drawing2D.DashStyle.Dash, graph.FrameItem.HPen.DashStyle);
 			pens.SelectedIndex = 0;
 			Assert.IsFalse(graph.FrameItem.HPenVisible);
+			// An owner-drawn list that has no item to draw asks with index -1.
+			Control colors = Pane("ctrlCfgColors1");
+			using (Bitmap b = new Bitmap(10, 10))
+			using (Graphics g = Graphics.FromImage(b))
+				Call(colors, "listBoxColors_DrawItem", colors, new DrawItemEventArgs(g, colors.Font, new Rectangle(0, 0, 10, 10), -1, DrawItemState.None));
 		}
 	}
 

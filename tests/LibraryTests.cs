@@ -81,6 +81,9 @@ namespace Tests
 			grc.FileOpenFilter("sales.trees", " WHERE Sales.Region = 'North'");
 			Assert.AreEqual(1, Root.Nodes.Count);
 			Assert.AreEqual(Sum("North", null), ((double[])Root.Tag)[0], 1e-9);
+			// A pivot report whose query keeps no row opens as an empty tree.
+			grc.FileOpenFilter("pivot.trees", " WHERE Sales.Region = 'None'");
+			Assert.AreEqual(0, Root.Nodes.Count);
 		}
 
 		[Test]
@@ -133,7 +136,9 @@ namespace Tests
 			label.Text = "Shadow";
 			label.BackColor = Color.Gray;
 			label.Size = new Size(80, 20);
-			bool blue = false, white = false;
+			// Placed away from its parent's corner, it still writes in its own box.
+			label.Location = new Point(100, 40);
+			bool blue = false, white = false, black = false;
 			using (Bitmap b = new Bitmap(80, 20))
 			{
 				label.DrawToBitmap(b, new Rectangle(0, 0, 80, 20));
@@ -143,9 +148,12 @@ namespace Tests
 						Color c = b.GetPixel(x, y);
 						blue |= c.ToArgb() == Color.DarkBlue.ToArgb();
 						white |= c.ToArgb() == Color.White.ToArgb();
+						black |= c.ToArgb() == Color.Black.ToArgb();
 					}
 			}
 			Assert.IsTrue(blue && white);
+			// Only the shadowed text: none in the label's plain colour.
+			Assert.IsFalse(black);
 		}
 	}
 }

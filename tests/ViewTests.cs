@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Windows.Forms;
 using FennoVik;
 using NUnit.Framework;
@@ -68,9 +69,18 @@ namespace Tests
 			d.Open("pivot.trees");
 			d.Sql += " WHERE Sales.Month <> 'Apr'";
 			Assert.AreEqual("OK", d.FillDS());
+			// The database is closed again once the rows are read.
+			foreach (string fd in Directory.GetFiles("/proc/self/fd"))
+				Assert.IsFalse((Mono.Unix.UnixPath.TryReadLink(fd) ?? "").EndsWith("sales.db"));
 			Assert.AreEqual(4, d.NValCol);
 			Assert.AreEqual("Apr", d.ValColName(3));
 			foreach (DataRow r in d.DTab.Rows) Assert.AreEqual(0.0, r["Apr"]);
+			Assert.AreEqual(Sum("East", "Apples", "Jan"), (double)d.DTab.Rows[0]["Jan"], 1e-9);
+			// A pivot field named without its table takes its keys from the report's own tables.
+			d.Open("pivot.trees");
+			d.GetField(2).Name = "Month";
+			Assert.AreEqual("OK", d.FillDS());
+			Assert.AreEqual(4, d.NValCol);
 			Assert.AreEqual(Sum("East", "Apples", "Jan"), (double)d.DTab.Rows[0]["Jan"], 1e-9);
 		}
 	}

@@ -118,7 +118,7 @@ namespace FennoVik
         {
             Rectangle r = e.Bounds;
             r.Inflate(-1, -1);
-            e.Graphics.DrawRectangle(new Pen(Color.Silver), r);
+            e.Graphics.DrawRectangle(Pens.Silver, r);
             // Index 0 is the "no line" entry, so only its silver frame is drawn and the box stays
             // empty.
             if (e.Index > 0)
@@ -127,6 +127,7 @@ namespace FennoVik
                 P.DashStyle = (System.Drawing.Drawing2D.DashStyle)cboBoxPen.Items[e.Index];
                 e.Graphics.DrawLine(P, e.Bounds.Left, e.Bounds.Top + e.Bounds.Height / 2,
                     e.Bounds.Right, e.Bounds.Top + e.Bounds.Height / 2);
+                P.Dispose();
             }
 
         }
@@ -170,6 +171,7 @@ namespace FennoVik
                 Pen.Color = D.Color;
                 UpdateGraph();
             }
+            D.Dispose();
         }
     }
 }

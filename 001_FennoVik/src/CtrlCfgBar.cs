@@ -281,21 +281,21 @@ namespace FennoVik
 		}
 
 		private void txtVMin_TextChanged(object sender, System.EventArgs e) {
-			graph.VMin= Convert.ToDouble(txtVMin.Text);
+			graph.VMin= txtVMin.Text.Length==0 ? 0 : Convert.ToDouble(txtVMin.Text);
 			graph.UpdateCtrl();
 		}
 
 		private void txtVStep_TextChanged(object sender, System.EventArgs e) {
-			graph.VStep= Convert.ToDouble(txtVStep.Text);
+			graph.VStep= txtVStep.Text.Length==0 ? 0 : Convert.ToDouble(txtVStep.Text);
 			graph.UpdateCtrl();
 		}
 
 		/// <summary>
 		/// Counts below 1 become 1 and the box is rewritten, which raises this handler again with
-		/// "1"; typing 0 shows 1.
+		/// "1"; typing 0 or clearing the box shows 1.
 		/// </summary>
 		private void txtNStep_TextChanged(object sender, System.EventArgs e) {
-			double n=Convert.ToDouble(txtNStep.Text);
+			double n=txtNStep.Text.Length==0 ? 0 : Convert.ToDouble(txtNStep.Text);
 			if(n<1) { n=1 ;txtNStep.Text="1";}
 			graph.NStep=n;
 			graph.UpdateCtrl();

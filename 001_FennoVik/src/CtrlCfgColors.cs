@@ -77,9 +77,10 @@ namespace FennoVik {
 
 		/// <summary>
 		/// e.Index indexes graph.DrawingItem directly, which holds only while that same list is the
-		/// DataSource.
+		/// DataSource; an index of -1, with no item to draw, draws nothing.
 		/// </summary>
 		private void listBoxColors_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e) {
+			if (e.Index<0) return;
 			graph.DrawingItem[e.Index].DrawBar(e.Graphics, e.Bounds);
 		}
 

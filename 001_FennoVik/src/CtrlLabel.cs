@@ -9,6 +9,8 @@ namespace FennoVik
 		
 		public CtrlLabel()
 		{
+			// The text shows only as the Paint handler draws it, not also in the label's own colour.
+			this.ForeColor = Color.Transparent;
 			this.Paint += new PaintEventHandler(label_Paint);
 		}
 		private void InitializeComponent()
@@ -25,7 +27,7 @@ namespace FennoVik
 		/// </summary>
 		private void label_Paint(object sender, PaintEventArgs e)
 		{	//label Draw (White(+1+1), Blue)
-			Point location = this.Location;
+			Point location = new Point(0, 1);
 			e.Graphics.DrawString(this.Text, this.Font, Brushes.White, location);
 			location.Y -= 1;
 			e.Graphics.DrawString(this.Text, this.Font, Brushes.DarkBlue, location);

@@ -151,16 +151,16 @@ namespace FennoVik
 			OFD.Filter="trees files (*.trees)|*.trees|All files (*.*)|*.*" ;
 			OFD.FilterIndex=1;
 			OFD.RestoreDirectory=false ;
-			// A cancelled dialog still returns true, while Open(name) always returns false.
+			// A cancelled dialog returns false, as does a file that fails to load.
 			if(OFD.ShowDialog()==DialogResult.OK)
 				return Open(OFD.FileName);
-			return true;
+			return false;
 		}
 
 		public bool Open(string name)
 		{
-			// Clear runs first, so a file that fails to parse leaves an emptied document and the
-			// previous file name.
+			// Clear runs first, so a file that fails to parse leaves an emptied document with no file
+			// name.
 			Clear();
 			try
 				{
@@ -225,10 +225,12 @@ namespace FennoVik
 							BaseFields.Add(new DField(List[i]["Name"].InnerText,List[i]["Desc"].InnerText, false));
 					}
 					m_filename=name;
+					return true;
 				}
 			catch(Exception e)
 			{
 				Console.WriteLine(e.Message);
+				m_filename=null;
 			}
 			return false;			
 		}
@@ -449,6 +451,7 @@ namespace FennoVik
 					}
 					catch (Exception e)
 					{
+						OConn.Close();
 						return e.Message;
 					}
 				}
@@ -466,10 +469,10 @@ namespace FennoVik
 				NFieldDesc=Fields.Count-1;
 				int idxdesc=NFieldDesc;
 				string fieldmv = GetField(idxdesc).Name;
-				// The pivot field's name must contain a '.', since the text before it is taken as
-				// the table name; a leading function call such as "Year(T.D" is trimmed below
-				// after the last '('.
-				string table=fieldmv.Substring(0,fieldmv.IndexOf("."));
+				// The text before the pivot field's '.' is taken as the table name; a leading function
+				// call such as "Year(T.D" is trimmed below after the last '('. A field with no '.'
+				// takes its keys from the report's own FROM clause.
+				string table=fieldmv.Substring(0,Math.Max(0,fieldmv.IndexOf(".")));
 				DataTable TabRes = new DataTable();
 				OCmd.CommandText=GetSqlGroup();
 				try
@@ -493,6 +496,7 @@ namespace FennoVik
 
 					catch (Exception e)
 					{
+						OConn.Close();
 						return e.Message;
 					}
 				}
@@ -504,7 +508,7 @@ namespace FennoVik
 						break;
 					}
 				}
-				OCmd.CommandText="SELECT DISTINCT "+ fieldmv +" FROM "+table;
+				OCmd.CommandText="SELECT DISTINCT "+ fieldmv +(table.Length>0 ? " FROM "+table : " "+Sql);
 				DataTable HD = new DataTable();
 				try
 				{
@@ -513,10 +517,11 @@ namespace FennoVik
 				}
 				catch (Exception e)
 				{
+					OConn.Close();
 					return e.Message;
 				}
-				// One value column per distinct pivot key from the whole table, even keys the
-				// grouped query never returned.
+				// One value column per distinct pivot key from the whole table (or the report's own
+				// FROM clause), even keys the grouped query never returned.
 				NValCol= HD.Rows.Count;
 				DTab  = new DataTable();
 				for (int i=0;i<NFieldDesc;i++)
@@ -529,10 +534,13 @@ namespace FennoVik
 					DTab.Columns[DTab.Columns.Count-1].DefaultValue = 0.0;
 				}
 				int row=0;
-				// Assumes TabRes has at least one row; an empty result throws here.
-				DTab.Rows.Add(DTab.NewRow());
-				for(int j=0;j<idxdesc;j++)
-					DTab.Rows[row][j]=TabRes.Rows[0][j];
+				// An empty result leaves DTab with its columns and no row.
+				if (TabRes.Rows.Count>0)
+				{
+					DTab.Rows.Add(DTab.NewRow());
+					for(int j=0;j<idxdesc;j++)
+						DTab.Rows[row][j]=TabRes.Rows[0][j];
+				}
 				for (int i=0;i<TabRes.Rows.Count;i++)
 				{
 					for(int j=0;j<idxdesc;j++)
@@ -547,7 +555,8 @@ namespace FennoVik
 					DTab.Rows[row][col]=TabRes.Rows[i][NFieldDesc+1];
 				}
 			}	
-			// Returns "OK" on success or the query error message; the connection is left open.
+			// Returns "OK" on success or the query error message; the connection is closed either way.
+			OConn.Close();
 			return "OK";
 		}
 	}

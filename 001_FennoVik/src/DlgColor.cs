@@ -61,12 +61,14 @@ namespace FennoVik
 			ColorDialog dlg = new ColorDialog();
 			dlg.Color = dwgItem.Color;
 			if (dlg.ShowDialog() == DialogResult.OK) dwgItem.Color = dlg.Color;
+			dlg.Dispose();
 		}
 		private void btnColor2_Click(object sender, EventArgs e)
 		{
 			ColorDialog dlg = new ColorDialog();
 			dlg.Color = dwgItem.Color2;
 			if (dlg.ShowDialog() == DialogResult.OK) dwgItem.Color2 = dlg.Color;
+			dlg.Dispose();
 		}
 		private void cboStyle_SelectedIndexChanged(object sender, EventArgs e)
 		{

@@ -399,6 +399,7 @@ public class CtrlColor : System.Windows.Forms.UserControl
 		DlgColor dlg = new DlgColor();
 		dlg.dwgItem = dwgItem;
 		dlg.ShowDialog();
+		dlg.Dispose();
 	}
 
 
@@ -413,7 +414,7 @@ public class CtrlColor : System.Windows.Forms.UserControl
 		if ((e.Index >= 0) && (e.Index<comboBox1.Items.Count))
 			dwgItem.DwgStyle =(DwgItem.enumDwgStyle) comboBox1.Items[e.Index];
 		dwgItem.DrawBar(e.Graphics, e.Bounds);
-		e.Graphics.DrawRectangle(new Pen(Color.Black), e.Bounds);
+		e.Graphics.DrawRectangle(Pens.Black, e.Bounds);
 	}
 
 	private void btnColorBase_Click(object sender, System.EventArgs e)
@@ -428,6 +429,7 @@ public class CtrlColor : System.Windows.Forms.UserControl
 			comboBox1.Update();
 			UpdateGraph();
 		}
+		dlgColor.Dispose();
 	}
 
 	private void btnColor2_Click(object sender, System.EventArgs e)
@@ -440,6 +442,7 @@ public class CtrlColor : System.Windows.Forms.UserControl
 			comboBox1.Update();
 			UpdateGraph();
 		}
+		dlgColor.Dispose();
 	}
 
 	private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -88,6 +88,7 @@ namespace FennoVik
 					rectLegend.Offset(0, RowHeight);
 				}
 			}
+			bTxtColor.Dispose();
 		}
 	}
 	#endregion

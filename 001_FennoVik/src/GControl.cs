@@ -347,6 +347,7 @@ namespace FennoVik {
 			// Open the CLSID\{guid} key for write access
 			RegistryKey k = Registry.ClassesRoot.CreateSubKey("CLSID\\{" + 
 				t.GUID.ToString().ToUpper() + "}\\Control");
+			k.Close();
 		}
 
 		/// <summary>
@@ -404,6 +405,7 @@ namespace FennoVik {
       treeDB1.Fill();            //DataSet > DTab
       SetView(tyView.detail);
       }
+    openFileDialog.Dispose();
 	}				
 
 	public void Open(String fName) {
@@ -546,6 +548,7 @@ namespace FennoVik {
   private void toolButtonAbout_Click(object sender, System.EventArgs e) {
     AboutBox aboutBox = new AboutBox();
     aboutBox.ShowDialog();
+    aboutBox.Dispose();
   }
 }
 }

@@ -103,9 +103,8 @@ namespace FennoVik
                         tt.Rows.Add(tt.NewRow());
                         for (int j = 0; j < dt.Rows.Count; j++)
                         {
-                            // An unboxing cast: it throws unless the cell holds a boxed Double, so
-                            // int or decimal columns fail and so do DBNull cells.
-                            tt.Rows[i - 1][j] = (Double)dt.Rows[j][i];
+                            // The Double column converts int and decimal cells; DBNull stays empty.
+                            tt.Rows[i - 1][j] = dt.Rows[j][i];
                         }
                         al2.Add(dt.Columns[i].ToString());
                     }
@@ -123,7 +122,7 @@ namespace FennoVik
                         tt.Rows.Add(tt.NewRow());
                         for (int j = 1; j < dt.Columns.Count; j++)
                         {
-                            tt.Rows[i][j - 1] = (Double)dt.Rows[i][j];
+                            tt.Rows[i][j - 1] = dt.Rows[i][j];
                         }
                         al2.Add(dt.Rows[i][0]);
                     }

@@ -32,7 +32,7 @@ public class GFrame : GrfxElement
 			frame.Height -= (int)gControl.Y3d;
 			frame.Y += (int)gControl.Y3d;
 		}
-		location = new Rectangle(frame.Right, frame.Top, frame.Width, frame.Height);
+		location = new Rectangle(frame.Left, frame.Top, frame.Width, frame.Height);
 	}
 #endregion
 #region Draw
@@ -65,7 +65,7 @@ public class GFrame : GrfxElement
 				}
 			}
 			//Horizontal lines
-			if ((gControl.NVal>1)&&(HPenVisible))
+			if ((gControl.NStep>1)&&(HPenVisible))
 			{
 				for (int i = 1; i < gControl.NStep; i++)
 				{

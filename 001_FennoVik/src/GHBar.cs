@@ -43,8 +43,8 @@ namespace FennoVik
             r.Inflate(0, -4);
             double sum = 0;
             for (int ser = 0; ser < gControl.NSer; ser++) {
-                r.X = (int)X(gControl.Val(ser, idx) + sum);
-                r.Width = (int)X(sum) - r.X;
+                r.X = (int)X(sum);
+                r.Width = (int)X(gControl.Val(ser, idx) + sum) - r.X;
                 if (gControl.Is3D) gControl.DrawingItem[ser].DrawBarRised(grfx, r, gControl.X3d, gControl.Y3d);
                 else gControl.DrawingItem[ser].DrawBar(grfx, r);
                 sum += gControl.Val(ser,idx);

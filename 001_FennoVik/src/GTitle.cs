@@ -34,6 +34,8 @@ namespace FennoVik
 			sf.LineAlignment=StringAlignment.Center;
 			sf.Alignment    =StringAlignment.Center;
 			grfx.DrawString (Text,font,b,location,sf);
+			b.Dispose();
+			sf.Dispose();
         }
 	}
 }

@@ -105,6 +105,7 @@ namespace FennoVik
                         }
                         break;
                 }
+                TxtBrush.Dispose();
             }
         }
 }

@@ -133,7 +133,10 @@ namespace FennoVik
 				}
 			}
 			// More pages follow while rows remain, or while bands remain for the current rows.
-			if(i<dataTable.Rows.Count||u+1<colStart.Count)e.HasMorePages=true;
+			if(i+1<dataTable.Rows.Count||u+1<colStart.Count)e.HasMorePages=true;
+			BrushTitle.Dispose();
+			format.Dispose();
+			pen.Dispose();
 		}
 		public void OnBeginPrint(Object obj, PrintEventArgs pea)
 		{
@@ -159,7 +162,9 @@ namespace FennoVik
 			DataTable dtable=(DataTable) this.DataSource;
 			Graphics g=this.CreateGraphics();
 			for(int i=0;i<dgts.GridColumnStyles.Count;i++){
-				DataGridTextBoxColumn textCol=(DataGridTextBoxColumn)this.TableStyles[0].GridColumnStyles[i];
+				// A yes/no column gets a check-box style, which takes none of the text settings below.
+				DataGridTextBoxColumn textCol=this.TableStyles[0].GridColumnStyles[i] as DataGridTextBoxColumn;
+				if(textCol==null) continue;
 				if(dtable.Columns[i].DataType==System.Type.GetType("System.String")){
 					int w=10;
 					// Only the first 100 rows are measured, to bound the cost on large tables. The

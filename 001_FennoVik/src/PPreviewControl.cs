@@ -124,10 +124,10 @@ namespace FennoVik
 
             if (RegionInfo.CurrentRegion.IsMetric && !okpressed)
             {
-                this.pageSetupDialog1.PageSettings.Margins.Top = (int)((this.pageSetupDialog1.PageSettings.Margins.Top) / 2.54);
-                this.pageSetupDialog1.PageSettings.Margins.Bottom = (int)((this.pageSetupDialog1.PageSettings.Margins.Bottom) / 2.54);
-                this.pageSetupDialog1.PageSettings.Margins.Left = (int)((this.pageSetupDialog1.PageSettings.Margins.Left) / 2.54);
-                this.pageSetupDialog1.PageSettings.Margins.Right = (int)((this.pageSetupDialog1.PageSettings.Margins.Right) / 2.54);
+                this.pageSetupDialog1.PageSettings.Margins.Top = (int)Math.Round((this.pageSetupDialog1.PageSettings.Margins.Top) / 2.54);
+                this.pageSetupDialog1.PageSettings.Margins.Bottom = (int)Math.Round((this.pageSetupDialog1.PageSettings.Margins.Bottom) / 2.54);
+                this.pageSetupDialog1.PageSettings.Margins.Left = (int)Math.Round((this.pageSetupDialog1.PageSettings.Margins.Left) / 2.54);
+                this.pageSetupDialog1.PageSettings.Margins.Right = (int)Math.Round((this.pageSetupDialog1.PageSettings.Margins.Right) / 2.54);
             }
 
             if (okpressed)

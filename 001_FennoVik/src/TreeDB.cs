@@ -134,8 +134,9 @@ public bool Fill() {
 				}
             }
         }
-        // Value columns follow the NFieldDesc descriptor columns; DBNull counts as 0.
-        double[] V=new double[DBDoc.NValCol];
+        // Value columns follow the NFieldDesc descriptor columns; DBNull counts as 0. Rows that
+        // share a leaf add to its sums.
+        double[] V=(double[])nodes[NLev - 1].Tag ?? new double[DBDoc.NValCol];
         for(i=0;i<DBDoc.NValCol;i++) {		
 				if(r[DBDoc.NFieldDesc+i]!=System.DBNull.Value){
 					V[i]+=Convert.ToDouble(r[DBDoc.NFieldDesc+i]);
@@ -225,11 +226,13 @@ public void UpdateCtrl() {
 	}
 	
 public DataTable FilterDet(TreeNode node,int lev) {
-	// The filter stays on the shared default view, which Fill and Filter also read.
+	// The filter on the shared default view, which Fill and Filter also read, is lifted once the
+	// rows are copied.
 	DBDoc.DTab.DefaultView.RowFilter=FilterStr(node);
 	DataTable T=DBDoc.DTab.Clone();
 	DataRowView[] m=new DataRowView[DBDoc.DTab.DefaultView.Count];
 	DBDoc.DTab.DefaultView.CopyTo(m,0);
+	DBDoc.DTab.DefaultView.RowFilter="";
 	foreach(DataRowView r in m) {
 		T.Rows.Add(r.Row.ItemArray);
 	}
@@ -298,7 +301,7 @@ public DataTable Filter(TreeNode node,int lev ,bool synt) {
         DTT.Columns.Add(node.Text,Type.GetType("System.String"));
         if( DBDoc.NValCol>1) {
 			for(i=0; i<DBDoc.NValCol; i++)  DTT.Columns.Add(DBDoc.ValColName(i),Type.GetType("System.Double"));
-		} else DTT.Columns.Add(node.Text,Type.GetType("System.Double"));
+		} else DTT.Columns.Add(DBDoc.ValColName(0),Type.GetType("System.Double"));
         DataView d=DBDoc.DTab.DefaultView;
         d.RowFilter=FilterStr(node);
         Array v=(Array)node.Tag;
@@ -307,6 +310,7 @@ public DataTable Filter(TreeNode node,int lev ,bool synt) {
             DTT.Rows[0][0]=(v.Length>1) ? node.Text : d[0][lev+1].ToString();
             for(i=0;i<v.Length;i++) DTT.Rows[0][i+1]= v.GetValue(i);
 		}
+        d.RowFilter="";
     } else {
 		DataTable DTAb  = DBDoc.DTab;
         string       sColName   = DTAb.Columns[lev+1].ToString();
@@ -341,7 +345,7 @@ public DataTable Filter(TreeNode node,int lev ,bool synt) {
 } 
 public void ProcNode(int lev,bool synt) {
     ArrayList lstDatTab=new ArrayList ();
-    foreach (TreeNode n in lstSelNode) if(n.Checked) lstDatTab.Add(Filter(n,lev,synt) );
+    foreach (TreeNode n in lstSelNode) if(n.Checked) lstDatTab.Add(Filter(n,Level(n),synt) );
     // Adds the selected node unless it is checked, so a checked selected node is not listed twice.
     if(!treeView1.SelectedNode.Checked)    lstDatTab.Add(Filter(treeView1.SelectedNode,lev,synt) );
     viewCtrl.SetDSLst(lstDatTab);

@@ -112,19 +112,22 @@ namespace TreeSharp
 					this.Location = new System.Drawing.Point(left, top);
 					this.Size = new System.Drawing.Size(width, height);
 				}
+				key.Close();
 			}
 		}
 
 		public void SavePosition()
 		{
 			// CreateSubKey opens the key if it already exists, so each save overwrites the
-			// previous values.
+			// previous values. A minimized window saves the place it is restored to.
 			RegistryKey key = Registry.CurrentUser.CreateSubKey(registryPath);
+			Rectangle bounds = this.WindowState == FormWindowState.Minimized ? this.RestoreBounds : this.Bounds;
 
-			key.SetValue("Left",		this.Location.X.ToString());
-			key.SetValue("Top",			this.Location.Y.ToString());
-			key.SetValue("Width",		this.Size.Width.ToString());
-			key.SetValue("Height",		this.Size.Height.ToString());
+			key.SetValue("Left",		bounds.X.ToString());
+			key.SetValue("Top",			bounds.Y.ToString());
+			key.SetValue("Width",		bounds.Width.ToString());
+			key.SetValue("Height",		bounds.Height.ToString());
+			key.Close();
 		}
 	}
 }
