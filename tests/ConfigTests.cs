@@ -19,7 +19,7 @@ namespace Tests
 		{
 			Start("sales.trees");
 			Click("toolButtonBar");
-			Click("toolipButtonConfig");
+			Click("toolButtonConfig");
 			Assert.IsTrue(Get<PropertyEdit>(gcg, "propertyEdit1").Visible);
 			Assert.IsTrue(Pane("ctrlCfgBar1").Visible);
 			Assert.IsFalse(Pane("ctrlCfgPie1").Visible);
@@ -33,7 +33,7 @@ namespace Tests
 			Assert.IsFalse(Pane("ctrlCfgBar1").Visible);
 			Get<CheckBox>(Pane("ctrlCfgPie1"), "cbLegend").Checked = true;
 			Assert.IsTrue(graph.ShowLegend);
-			Click("toolipButtonConfig");
+			Click("toolButtonConfig");
 			Assert.IsFalse(Get<PropertyEdit>(gcg, "propertyEdit1").Visible);
 		}
 
@@ -69,7 +69,7 @@ namespace Tests
 		{
 			Start("sales.trees");
 			Click("toolButtonBar");
-			Click("toolipButtonConfig");
+			Click("toolButtonConfig");
 			ComboBox pens = Get<ControlPen>(Pane("ctrlCfgFrame1"), "controlPenH").cboBoxPen;
 			pens.SelectedIndex = 2;
 			Assert.IsTrue(graph.FrameItem.HPenVisible);

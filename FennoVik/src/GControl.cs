@@ -31,7 +31,7 @@ namespace FennoVik {
 		private System.Windows.Forms.ToolStripButton toolButtonHBar;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 		private System.Windows.Forms.ToolStripButton toolButtonPrint;
-		private System.Windows.Forms.ToolStripButton toolipButtonConfig;
+		private System.Windows.Forms.ToolStripButton toolButtonConfig;
 		private System.Windows.Forms.ToolStripButton toolButtonFiles;
 		private System.Windows.Forms.ToolStripButton toolButtonAbout;
 		private System.ComponentModel.IContainer components;
@@ -77,7 +77,7 @@ namespace FennoVik {
 			this.toolButtonHBar = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolButtonPrint = new System.Windows.Forms.ToolStripButton();
-			this.toolipButtonConfig = new System.Windows.Forms.ToolStripButton();
+			this.toolButtonConfig = new System.Windows.Forms.ToolStripButton();
 			this.toolButtonFiles = new System.Windows.Forms.ToolStripButton();
 			this.toolButtonAbout = new System.Windows.Forms.ToolStripButton();
 			this.gControlGraph1 = new FennoVik.GControlGraph();
@@ -144,7 +144,7 @@ namespace FennoVik {
             this.toolButtonHBar,
             this.toolStripSeparator2,
             this.toolButtonPrint,
-            this.toolipButtonConfig,
+            this.toolButtonConfig,
             this.toolButtonFiles,
             this.toolButtonAbout} );
 			this.toolStripCmd.Name = "toolStripCmd";
@@ -254,14 +254,14 @@ namespace FennoVik {
 			this.toolButtonPrint.Name = "toolButtonPrint";
 			this.toolButtonPrint.Click += new System.EventHandler( this.toolButtonPrint_Click );
 			// 
-			// toolipButtonConfig
+			// toolButtonConfig
 			// 
-			this.toolipButtonConfig.AccessibleDescription = null;
-			this.toolipButtonConfig.AccessibleName = null;
-			resources.ApplyResources( this.toolipButtonConfig, "toolipButtonConfig" );
-			this.toolipButtonConfig.BackgroundImage = null;
-			this.toolipButtonConfig.Name = "toolipButtonConfig";
-			this.toolipButtonConfig.Click += new System.EventHandler( this.toolipButtonConfig_Click );
+			this.toolButtonConfig.AccessibleDescription = null;
+			this.toolButtonConfig.AccessibleName = null;
+			resources.ApplyResources( this.toolButtonConfig, "toolButtonConfig" );
+			this.toolButtonConfig.BackgroundImage = null;
+			this.toolButtonConfig.Name = "toolButtonConfig";
+			this.toolButtonConfig.Click += new System.EventHandler( this.toolButtonConfig_Click );
 			// 
 			// toolButtonFiles
 			// 
@@ -535,7 +535,7 @@ namespace FennoVik {
     }
   }
 
-  private void toolipButtonConfig_Click(object sender, System.EventArgs e) {
+  private void toolButtonConfig_Click(object sender, System.EventArgs e) {
     gControlGraph1.Config();
   }
 

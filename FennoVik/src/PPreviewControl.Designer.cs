@@ -54,7 +54,7 @@ namespace FennoVik
             this.toolStripSeparator1 = new ToolStripSeparator();
             this.toolStripLabel1 = new ToolStripLabel();
             this.toolStripPageNo = new ToolStripTextBox();
-            this.toolStripTextBox1 = new ToolStripSeparator();
+            this.toolStripSeparator5 = new ToolStripSeparator();
             this.toolStripLabel2 = new ToolStripLabel();
             this.toolStripCboZoom = new ToolStripComboBox();
             this.toolStripSeparator2 = new ToolStripSeparator();
@@ -84,7 +84,7 @@ namespace FennoVik
             resources.ApplyResources(this.toolStrip1, "toolStrip1");
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStrip1.Items.AddRange(new ToolStripItem[] { 
-            this.toolStripButtonTop, this.toolStripButtonPrev, this.toolStripButtonNext, this.toolStripButtonLast, this.toolStripSeparator1, this.toolStripLabel1, this.toolStripPageNo, this.toolStripTextBox1, this.toolStripLabel2, this.toolStripCboZoom, 
+            this.toolStripButtonTop, this.toolStripButtonPrev, this.toolStripButtonNext, this.toolStripButtonLast, this.toolStripSeparator1, this.toolStripLabel1, this.toolStripPageNo, this.toolStripSeparator5, this.toolStripLabel2, this.toolStripCboZoom, 
             this.toolStripSeparator2, this.toolStripButton5, this.toolStripSeparator3, this.toolStripButton6, this.toolStripSeparator4, this.toolStripButton7
          });
             this.toolStrip1.Name = "toolStrip1";
@@ -110,8 +110,8 @@ namespace FennoVik
             resources.ApplyResources(this.toolStripLabel1, "toolStripLabel1");
             this.toolStripPageNo.Name = "toolStripPageNo";
             resources.ApplyResources(this.toolStripPageNo, "toolStripPageNo");
-            this.toolStripTextBox1.Name = "toolStripTextBox1";
-            resources.ApplyResources(this.toolStripTextBox1, "toolStripTextBox1");
+            this.toolStripSeparator5.Name = "toolStripSeparator5";
+            resources.ApplyResources(this.toolStripSeparator5, "toolStripSeparator5");
             this.toolStripLabel2.Name = "toolStripLabel2";
             resources.ApplyResources(this.toolStripLabel2, "toolStripLabel2");
             this.toolStripCboZoom.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -180,7 +180,7 @@ namespace FennoVik
         private ToolStripButton toolStripButton6;
         private ToolStripSeparator toolStripSeparator4;
         private ToolStripButton toolStripButton7;
-        private ToolStripSeparator toolStripTextBox1;
+        private ToolStripSeparator toolStripSeparator5;
         private ToolStripContainer toolStripContainer1;
         private ToolStripComboBox toolStripCboZoom;
         private ToolStripTextBox toolStripPageNo;
