@@ -341,14 +341,14 @@ namespace FennoVik
 			if (DTab.Rows.Count>0)
 			{
 				DTab.DefaultView.Sort=DTab.Columns[cnt].ColumnName;
-				ArrayList Fil = new ArrayList();
-				Fil.Add(DTab.DefaultView[0][cnt].ToString());
+				ArrayList pivotKeys = new ArrayList();
+				pivotKeys.Add(DTab.DefaultView[0][cnt].ToString());
 				// Collects distinct pivot keys by comparing each row, read in pivot column order, with
 				// the last key added.
 				foreach(DataRowView r in DTab.DefaultView)
-					if (r[cnt].ToString()!=Fil[prev].ToString())
+					if (r[cnt].ToString()!=pivotKeys[prev].ToString())
 					{
-						Fil.Add(r[cnt].ToString());
+						pivotKeys.Add(r[cnt].ToString());
 						prev++;
 					}
 				sort="";
@@ -357,14 +357,14 @@ namespace FennoVik
 					sort+=(sort.Length==0 ? "" : ", ")+DTab.Columns[i].ColumnName;
 				}
 				DTab.DefaultView.Sort=sort;
-				NValCol=Fil.Count;
+				NValCol=pivotKeys.Count;
 				DataSet ds = new DataSet();
 				ds.Tables.Add("table");
 				for (int i=0;i<NFieldDesc;i++)
 				{
 					ds.Tables[0].Columns.Add(new DataColumn(DTab.Columns[i].ColumnName, DTab.Columns[i].DataType));
 				}
-				foreach(string s in Fil)
+				foreach(string s in pivotKeys)
 				{
 					ds.Tables[0].Columns.Add(s,System.Type.GetType("System.Double"));
 					ds.Tables[0].Columns[ds.Tables[0].Columns.Count-1].DefaultValue = 0.0;
@@ -468,11 +468,11 @@ namespace FennoVik
 				// tabela pivot
 				NFieldDesc=Fields.Count-1;
 				int idxdesc=NFieldDesc;
-				string fieldmv = GetField(idxdesc).Name;
+				string pivotField = GetField(idxdesc).Name;
 				// The text before the pivot field's '.' is taken as the table name; a leading function
 				// call such as "Year(T.D" is trimmed below after the last '('. A field with no '.'
 				// takes its keys from the report's own FROM clause.
-				string table=fieldmv.Substring(0,Math.Max(0,fieldmv.IndexOf(".")));
+				string table=pivotField.Substring(0,Math.Max(0,pivotField.IndexOf(".")));
 				DataTable TabRes = new DataTable();
 				OCmd.CommandText=GetSqlGroup();
 				try
@@ -508,12 +508,12 @@ namespace FennoVik
 						break;
 					}
 				}
-				OCmd.CommandText="SELECT DISTINCT "+ fieldmv +(table.Length>0 ? " FROM "+table : " "+Sql);
-				DataTable HD = new DataTable();
+				OCmd.CommandText="SELECT DISTINCT "+ pivotField +(table.Length>0 ? " FROM "+table : " "+Sql);
+				DataTable pivotKeys = new DataTable();
 				try
 				{
 					DRead = OCmd.ExecuteReader();
-					HD.Load(DRead);
+					pivotKeys.Load(DRead);
 				}
 				catch (Exception e)
 				{
@@ -522,13 +522,13 @@ namespace FennoVik
 				}
 				// One value column per distinct pivot key from the whole table (or the report's own
 				// FROM clause), even keys the grouped query never returned.
-				NValCol= HD.Rows.Count;
+				NValCol= pivotKeys.Rows.Count;
 				DTab  = new DataTable();
 				for (int i=0;i<NFieldDesc;i++)
 				{
 					DTab.Columns.Add(new DataColumn(TabRes.Columns[i].ColumnName, TabRes.Columns[i].DataType));
 				}
-				foreach(DataRow r in HD.Rows)
+				foreach(DataRow r in pivotKeys.Rows)
 				{
 					DTab.Columns.Add(r[0].ToString(),System.Type.GetType("System.Double"));
 					DTab.Columns[DTab.Columns.Count-1].DefaultValue = 0.0;
