@@ -271,16 +271,7 @@ public class CtrlCfgAxis : CtrlCfgPane
 public class CtrlColor : System.Windows.Forms.UserControl
 {
 	public delegate void ChangedEventHandler(object sender, EventArgs e);
-	private ChangedEventHandler _Changed;
-
-	public event ChangedEventHandler Changed
-	{
-		// Synchronized accessors lock the instance while a handler is combined or removed.
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		add { _Changed =(ChangedEventHandler) Delegate.Combine( _Changed,value); }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		remove { _Changed =(ChangedEventHandler) Delegate.Remove( _Changed,value); }
-	}
+	public event ChangedEventHandler Changed;
 	private System.ComponentModel.IContainer components;
 	private System.Windows.Forms.Label label1;
 	[Category("Varie")]
@@ -383,7 +374,7 @@ public class CtrlColor : System.Windows.Forms.UserControl
 	public void UpdateGraph()
 	{
 		((CtrlCfgPane)(Parent)).graph.UpdateCtrl();
-		if(_Changed!=null) _Changed(this, EventArgs.Empty);
+		if(Changed!=null) Changed(this, EventArgs.Empty);
 	}
 	private void label_Paint(object sender, PaintEventArgs e)
 	{	//label Draw (White(+1+1), Blue)
