@@ -541,7 +541,7 @@ namespace FennoVik {
 
   private void toolButtonFiles_Click(object sender, System.EventArgs e) {
     // Assumes the direct parent is a GRControl; any other host makes this cast throw.
-    GRControl grControl=(GRControl)(object)Parent;
+    GRControl grControl=(GRControl)Parent;
     grControl.View=1;
   }
 

@@ -165,13 +165,12 @@ namespace FennoVik
             // series after the reset; an empty list leaves it reset with no data.
             graph1.ResetCol();
 
-            int num = al.Count;
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < al.Count; i++)
             {
                 if (i > 0) graph1.AddSer();
                 // Each table goes through SetDS; whether a table fills the series added just
                 // before it depends on SetDatatable.
-                SetDS((DataTable)al[i]);
+                SetDS(al[i]);
             }
             graph1.UpdateCtrl();
         }

@@ -28,9 +28,9 @@ public class GFrame : GrfxElement
 	{
 		if (gControl.Is3D)
 		{
-			frame.Width -= (int)gControl.X3d;
-			frame.Height -= (int)gControl.Y3d;
-			frame.Y += (int)gControl.Y3d;
+			frame.Width -= gControl.X3d;
+			frame.Height -= gControl.Y3d;
+			frame.Y += gControl.Y3d;
 		}
 		location = new Rectangle(frame.Left, frame.Top, frame.Width, frame.Height);
 	}
@@ -44,9 +44,9 @@ public class GFrame : GrfxElement
 			dwgItem.DrawBar(grfx, frame);
 		// The grid uses its own copy of the frame, moved right by X3d and up by Y3d in 3D mode, so
 		// the background fill keeps the original rectangle.
-		Rectangle rFrame = (Rectangle)frame;
+		Rectangle rFrame = frame;
 		if (gControl.Is3D)
-			rFrame.Offset((int)gControl.X3d, -(int)gControl.Y3d);
+			rFrame.Offset(gControl.X3d, -gControl.Y3d);
 		// Only bar, line and area views get grid lines. Other views draw the background alone.
 		switch (gControl.TypeView)
 		{
@@ -60,7 +60,7 @@ public class GFrame : GrfxElement
 				{
 					// Lines fall only between values, never on the edges. For example, Width 300
 					// and NVal 4 give x at X+75, X+150 and X+225.
-					int x = (int)(rFrame.X + (float)i * (float)rFrame.Width / gControl.NVal);
+					int x = (int)(rFrame.X + (float)i * rFrame.Width / gControl.NVal);
 					grfx.DrawLine(VPen,  new Point(x, rFrame.Bottom), new Point(x, rFrame.Top));
 				}
 			}
@@ -71,7 +71,7 @@ public class GFrame : GrfxElement
 				{
 					// For example, Height 200 and NStep 4 give y at Bottom-50, Bottom-100 and
 					// Bottom-150.
-					float y = rFrame.Bottom - (float)i * (float)rFrame.Height / (float)gControl.NStep;
+					float y = rFrame.Bottom - (float)i * rFrame.Height / (float)gControl.NStep;
 					grfx.DrawLine(HPen,  new Point(rFrame.X, (int)y), new Point(rFrame.Right, (int)y));
 				}
 			}

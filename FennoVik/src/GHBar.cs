@@ -52,7 +52,7 @@ namespace FennoVik
         }
 
         public double Y(int i) {
-            return (double)location.Top +(double)i*(double)location.Height/gControl.NVal;
+            return location.Top +(double)i*location.Height/gControl.NVal;
         }
         
 		/// <summary>
@@ -60,7 +60,7 @@ namespace FennoVik
 		/// 100 put 50 at pixel 160.
 		/// </summary>
 		public double X(double i) {
-            double temp=(double)location.X+(i-gControl.VMin)*location.Width/(gControl.VWidth);
+            double temp=location.X+(i-gControl.VMin)*location.Width/(gControl.VWidth);
 			return Math.Max(temp,location.X);	
 		}
 	}

@@ -101,7 +101,7 @@ namespace FennoVik
                         }
                         for (int i = 0; i < aLabel.Count; i++)
                         {
-                            grfx.DrawString((string)aLabel[i].ToString(), font, TxtBrush, location.Right, gControl.LabelToY(i, aLabel.Count), drawFormat);
+                            grfx.DrawString(aLabel[i].ToString(), font, TxtBrush, location.Right, gControl.LabelToY(i, aLabel.Count), drawFormat);
                         }
                         break;
                 }

@@ -36,8 +36,6 @@ namespace FennoVik
 			row=0;
 			pageNo=0;
 			colStart.Clear();
-			System.Data.DataTable dataTable=(DataTable) this.DataSource;
-
 		}
 		public void OnPrintPage(object sender,PrintPageEventArgs e){
 				DataTable dataTable=(DataTable) this.DataSource;
@@ -159,24 +157,23 @@ namespace FennoVik
 			dgts.ForeColor=this.ForeColor;
 			// Adding the style to the grid creates its column styles, which the loop below reads.
 			this.TableStyles.Add(dgts);
-			DataTable dtable=(DataTable) this.DataSource;
 			Graphics g=this.CreateGraphics();
 			for(int i=0;i<dgts.GridColumnStyles.Count;i++){
 				// A yes/no column gets a check-box style, which takes none of the text settings below.
 				DataGridTextBoxColumn textCol=this.TableStyles[0].GridColumnStyles[i] as DataGridTextBoxColumn;
 				if(textCol==null) continue;
-				if(dtable.Columns[i].DataType==System.Type.GetType("System.String")){
+				if(dataTable.Columns[i].DataType==System.Type.GetType("System.String")){
 					int w=10;
 					// Only the first 100 rows are measured, to bound the cost on large tables. The
 					// column gets at least 10 plus 10 of padding.
 					for(int j=0;j<100 && j<dataTable.Rows.Count;j++){
-						w=Math.Max(w,(int)g.MeasureString(dtable.Rows[j].ItemArray[i].ToString(),this.Font).Width);
+						w=Math.Max(w,(int)g.MeasureString(dataTable.Rows[j].ItemArray[i].ToString(),this.Font).Width);
 					}
 					dgts.GridColumnStyles[i].Width=w+10;
 				}
 				
-				if(	dtable.Columns[i].DataType==System.Type.GetType("System.Double") || dtable.Columns[i].DataType==System.Type.GetType("System.Decimal")){
-					textCol.HeaderText=dtable.Columns[i].Caption;
+				if(	dataTable.Columns[i].DataType==System.Type.GetType("System.Double") || dataTable.Columns[i].DataType==System.Type.GetType("System.Decimal")){
+					textCol.HeaderText=dataTable.Columns[i].Caption;
 					textCol.Format=DBDoc.Mask;
 					textCol.Alignment=HorizontalAlignment.Right;
 				}

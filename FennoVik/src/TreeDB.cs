@@ -312,8 +312,7 @@ public DataTable Filter(TreeNode node,int lev ,bool synt) {
 		}
         d.RowFilter="";
     } else {
-		DataTable DTAb  = DBDoc.DTab;
-        string       sColName   = DTAb.Columns[lev+1].ToString();
+        string       sColName   = DBDoc.DTab.Columns[lev+1].ToString();
         if (sColName==DBDoc.ValColName(0)) sColName = node.ToString();
         if( DBDoc.NValCol>1) DTT.Columns.Add(node.Text,Type.GetType("System.String"));
 			else			 DTT.Columns.Add(sColName,Type.GetType("System.String"));
