@@ -118,12 +118,24 @@ namespace Tests
 		public void FormInsUserOkGivesUserAndCode()
 		{
 			FormInsUser f = new FormInsUser();
+			Control first = null, second = null, third = null;
 			f.Shown += delegate {
+				// The keyboard path: the form starts in User name, and Tab goes to Code, then OK.
+				// Mono selects the start control this way once the dialog is activated.
+				f.SelectNextControl(null, true, true, true, true);
+				first = f.ActiveControl;
+				f.SelectNextControl(first, true, true, true, true);
+				second = f.ActiveControl;
+				f.SelectNextControl(second, true, true, true, true);
+				third = f.ActiveControl;
 				f.textBoxUser.Text = "ann";
 				f.TextBoxCODE.Text = "1234";
 				((Button)f.AcceptButton).PerformClick();
 			};
 			Assert.AreEqual(DialogResult.OK, f.ShowDialog());
+			Assert.AreSame(f.textBoxUser, first);
+			Assert.AreSame(f.TextBoxCODE, second);
+			Assert.AreSame(f.AcceptButton, third);
 			Assert.AreEqual("ann", f.textBoxUser.Text);
 			Assert.AreEqual("1234", f.TextBoxCODE.Text);
 			Assert.AreEqual(DialogResult.Cancel, ((Button)f.CancelButton).DialogResult);
